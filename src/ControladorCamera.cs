@@ -1,0 +1,66 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public class ControladorCamera: MonoBehaviour {
+	public Vector3 direcao;
+	public float velocidade = 20;
+	// Velocidade com que a camera gira em torno do seu eixo x.
+	public int velocidadeRotacao = 45;
+	// opção do tipo baloes usado na lista de itens.
+	public GameObject balao;
+	// opção do tipo trampolim usado na lista de itens.
+	public GameObject trampolim;
+
+	public virtual void Start () {
+	
+	}
+	
+	public virtual void Update () {
+			direcao.x = (Input.GetAxis("Horizontal") * velocidade) * Time.deltaTime;	
+			direcao.z = (Input.GetAxis("Vertical") * velocidade) * Time.deltaTime;
+
+			this.transform.position = (this.transform.position + direcao);
+			
+			if (Input.GetKey(KeyCode.E)){
+			float resultado;
+			resultado = this.transform.eulerAngles.x - velocidadeRotacao * Time.deltaTime;
+			Vector3 scr;
+			scr = this.transform.eulerAngles;
+			scr.x = resultado;
+			this.transform.eulerAngles = scr;
+			}
+			if (Input.GetKey(KeyCode.Q)){
+			float resultado;
+			resultado = this.transform.eulerAngles.x + velocidadeRotacao * Time.deltaTime;
+			Vector3 scr;
+			scr = this.transform.eulerAngles;
+			scr.x = resultado;
+			this.transform.eulerAngles = scr;
+		    }
+			Mathf.Clamp(this.transform.eulerAngles.x , 0 , 90);
+	
+	}
+	
+	public virtual void OnGUI () {
+		int largura = Screen.width;
+		int altura = Screen.height;
+		
+		//tamanho na tela
+		int label_altura = 0;
+		int label_largura = 0;
+		
+		label_altura = altura - 100;
+		label_largura = 100;
+		
+		GUI.Box ( new Rect ( 0 , 0 , 100 , altura ) , "Lista de itens:" );
+		if(GUI.Button(new Rect(10 , 20 , 80 , 60), "Trampolim")){
+		Instantiate(trampolim, Input.mousePosition , Quaternion.identity);
+		}
+		if(GUI.Button(new Rect(10 , 100 , 80 , 60), "Balões")){
+		Instantiate(balao, Input.mousePosition , Quaternion.identity);
+		}
+	
+	}
+	public virtual void Main () {}
+	}
