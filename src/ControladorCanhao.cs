@@ -34,6 +34,12 @@ public class ControladorCanhao : MonoBehaviour {
 	
 	// Força máxima que o canhão pode utilizar.
 	public float forcaMax = 2000;
+	
+	// Guarda se o canhão ainda espera a escolha do seu alvo.
+	public bool esperandoAlvo = true;
+	
+	// Guarda o objeto escolhido como alvo do canhão.
+	public GameObject alvo;
 	public virtual void Update () 
 	{
 		
