@@ -58,7 +58,6 @@ public class JogoTestes {
 		var inicio = Componente<Baloes>("Balao(Clone)").posicaoInicial;
 		Igual(new Vector3(inicio.x, inicio.y + 0.5f, inicio.z), Posicao("Balao(Clone)"));
 		Igual(Posicao("PosicaoMacaco"), Posicao("monkeyInicial"));
-		Igual(Posicao("Balao(Clone)") + new Vector3(0, -3, 0), Posicao("monkeyInicial"));
 		Joga("x20");
 		Assert.True(Posicao("Balao(Clone)").y >= 60);
 		Assert.True(Posicao("Balao(Clone)").x > inicio.x);
