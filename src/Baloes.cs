@@ -100,5 +100,4 @@ public class Baloes: MonoBehaviour {
 		deveSubir = 1;
 		}
 	}
-	public virtual void Main () {}
 }

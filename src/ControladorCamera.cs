@@ -62,5 +62,4 @@ public class ControladorCamera: MonoBehaviour {
 		}
 	
 	}
-	public virtual void Main () {}
 	}

@@ -197,5 +197,4 @@ public class ControladorCanhao : MonoBehaviour {
 	tamanho = forcaAcumulada * 200 / forcaMax;
 	GUI.DrawTexture(new Rect(Screen.width - 200, altura, tamanho ,30), img_barra);
 	}
-	public virtual void Main () {}
 }

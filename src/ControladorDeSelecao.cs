@@ -78,5 +78,4 @@ public class ControladorDeSelecao: MonoBehaviour{
 				
 	
 	}
-	public virtual void Main () {}
 }

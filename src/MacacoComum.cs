@@ -124,5 +124,4 @@ public class MacacoComum: MonoBehaviour {
 		// verifica se o player ganhou a fase e exibe o texto caso seja verdadeiro.
 		if(ganhouFase) GUI.Label ( new Rect ( ((Screen.width/2) - 150 )  , ((Screen.height/2) - 25 ) , 300 , 50 ) , "Parabéns, você completou a fase", fonteTexto);
 	}
-	public virtual void Main () {}
 }

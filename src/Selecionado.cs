@@ -6,5 +6,4 @@ public class Selecionado: MonoBehaviour
 {
 	// Guarda o objeto selecionado  com o cursor do mouse.
 	public GameObject objetoSelecionado;
-	public virtual void Main () {}
 }

@@ -40,5 +40,4 @@ public class Trampolim: MonoBehaviour
 	public virtual void OnMouseOver () {
 	if(Input.GetMouseButton(1)) esperaPosicionar = false;
 	}
-	public virtual void Main () {}
 }
