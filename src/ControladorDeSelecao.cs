@@ -59,12 +59,12 @@ public class ControladorDeSelecao: MonoBehaviour{
 	public virtual void OnMouseOver () {
 		Selecionado selecionado;
 		selecionado = (Selecionado)GameObject.Find("ObjetoSelecionado").gameObject.GetComponent("Selecionado");
-		dynamic canhao;
+		ControladorCanhao canhao;
 		
 		if(selecionado.objetoSelecionado != null){
 		if(selecionado.objetoSelecionado.gameObject.name == "Ship Cannon")
 		{
-		canhao = selecionado.objetoSelecionado.gameObject.GetComponent("ControladorCanhao");
+		canhao = (ControladorCanhao)selecionado.objetoSelecionado.gameObject.GetComponent("ControladorCanhao");
 		if(Input.GetMouseButton(1))
 		{
 		if(canhao.esperandoAlvo)
