@@ -65,19 +65,16 @@ public class ControladorCanhao : MonoBehaviour {
 				// gira a boca do canhão apontando para cima.
 				Vector3 resultado;
 				resultado = bocaCanhao.transform.eulerAngles;
-				resultado.z =  (bocaCanhao.transform.eulerAngles.z + (5 * Time.deltaTime));;
+				resultado.z = bocaCanhao.transform.eulerAngles.z + (5 * Time.deltaTime);
 				bocaCanhao.transform.eulerAngles = resultado;
 				
 				// verifica se a boca do canhão esta na posição para cima aplica uma diferença na posição do macaco.
 				// caso esse verificador não tivesse o macaco sairia de dentro do canhão na posição para cima do canhão.
 				Vector3 posicaoMacaco;
 				posicaoMacaco = monkey_Inicial.transform.position;
-				posicaoMacaco.y =  (monkey_Inicial.transform.position.y + (0.017f));;
+				posicaoMacaco.y = monkey_Inicial.transform.position.y + 0.017f;
+				posicaoMacaco.x = monkey_Inicial.transform.position.x - 0.01f;
 				monkey_Inicial.transform.position = posicaoMacaco;
-				Vector3 posicaoMacaco__2;
-				posicaoMacaco__2 = monkey_Inicial.transform.position;
-				posicaoMacaco__2.x =  (monkey_Inicial.transform.position.x - (0.01f));;
-				monkey_Inicial.transform.position = posicaoMacaco__2;
 				return;
 			}else
 			{
@@ -104,19 +101,16 @@ public class ControladorCanhao : MonoBehaviour {
 				// gira a boca do canhão apontando para baixo.
 				Vector3 resultado;
 				resultado = bocaCanhao.transform.eulerAngles;
-				resultado.z =  (bocaCanhao.transform.eulerAngles.z - (5 * Time.deltaTime));;
+				resultado.z = bocaCanhao.transform.eulerAngles.z - (5 * Time.deltaTime);
 				bocaCanhao.transform.eulerAngles = resultado;
 				
 				// verifica se a boca do canhão esta na posição para cima aplica uma diferença na posição do macaco.
 				// caso esse verificador não tivesse o macaco sairia de dentro do canhão na posição para cima do canhão.
 				Vector3 posicaoMacaco;
 				posicaoMacaco = monkey_Inicial.transform.position;
-				posicaoMacaco.y =  (monkey_Inicial.transform.position.y - (0.017f));;
+				posicaoMacaco.y = monkey_Inicial.transform.position.y - 0.017f;
+				posicaoMacaco.x = monkey_Inicial.transform.position.x + 0.01f;
 				monkey_Inicial.transform.position = posicaoMacaco;
-				Vector3 posicaoMacaco__2;
-				posicaoMacaco__2 = monkey_Inicial.transform.position;
-				posicaoMacaco__2.x =  (monkey_Inicial.transform.position.x + (0.01f));;
-				monkey_Inicial.transform.position = posicaoMacaco__2;
 				return;
 			}else
 			{
@@ -145,9 +139,7 @@ public class ControladorCanhao : MonoBehaviour {
 			if(forcaAcumulada > 0)
 			{
 			Debug.Log("Lança");
-			float diferenca;
 			Vector3 dir;
-			diferenca = 0;
 			dir = new Vector3(0 , forcaAcumulada * bocaCanhao.transform.rotation.z , ( forcaAcumulada * ( 1 -bocaCanhao.transform.rotation.z)  ));
 			dir = this.transform.TransformDirection(dir);
 			monkey_Inicial.rigidbody.velocity = new Vector3(0, 0, 0);
