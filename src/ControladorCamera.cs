@@ -25,18 +25,18 @@ public class ControladorCamera: MonoBehaviour {
 			if (Input.GetKey(KeyCode.E)){
 			float resultado;
 			resultado = this.transform.eulerAngles.x - velocidadeRotacao * Time.deltaTime;
-			Vector3 scr;
-			scr = this.transform.eulerAngles;
-			scr.x = resultado;
-			this.transform.eulerAngles = scr;
+			Vector3 angulos;
+			angulos = this.transform.eulerAngles;
+			angulos.x = resultado;
+			this.transform.eulerAngles = angulos;
 			}
 			if (Input.GetKey(KeyCode.Q)){
 			float resultado;
 			resultado = this.transform.eulerAngles.x + velocidadeRotacao * Time.deltaTime;
-			Vector3 scr;
-			scr = this.transform.eulerAngles;
-			scr.x = resultado;
-			this.transform.eulerAngles = scr;
+			Vector3 angulos;
+			angulos = this.transform.eulerAngles;
+			angulos.x = resultado;
+			this.transform.eulerAngles = angulos;
 		    }
 			Mathf.Clamp(this.transform.eulerAngles.x , 0 , 90);
 	
