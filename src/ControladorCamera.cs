@@ -43,15 +43,7 @@ public class ControladorCamera: MonoBehaviour {
 	}
 	
 	public virtual void OnGUI () {
-		int largura = Screen.width;
 		int altura = Screen.height;
-		
-		//tamanho na tela
-		int label_altura = 0;
-		int label_largura = 0;
-		
-		label_altura = altura - 100;
-		label_largura = 100;
 		
 		GUI.Box ( new Rect ( 0 , 0 , 100 , altura ) , "Lista de itens:" );
 		if(GUI.Button(new Rect(10 , 20 , 80 , 60), "Trampolim")){
