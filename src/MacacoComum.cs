@@ -46,19 +46,19 @@ public class MacacoComum: MonoBehaviour {
 	// chama o metodo que faz a atualização da velocidade do macaco em função do atrtio com o terreno
 	float recebida;
 	recebida = AtualizaVelocidadeEmFuncaoDeAtrito(rigidbody.velocity.x);
-	Vector3 source;
-	source = gameObject.rigidbody.velocity;
-	source.x = recebida;
-	gameObject.rigidbody.velocity = source;
+	Vector3 velocidade;
+	velocidade = gameObject.rigidbody.velocity;
+	velocidade.x = recebida;
+	gameObject.rigidbody.velocity = velocidade;
 	
 	
 	// chama o metodo que faz a atualização da velocidade do macaco em função do atrtio com o terreno
 	float recebida2;
 	recebida2 = AtualizaVelocidadeEmFuncaoDeAtrito(rigidbody.velocity.z);
-	Vector3 source2;
-	source2 = gameObject.rigidbody.velocity;
-	source2.z = recebida2;
-	gameObject.rigidbody.velocity = source2;
+	Vector3 velocidade2;
+	velocidade2 = gameObject.rigidbody.velocity;
+	velocidade2.z = recebida2;
+	gameObject.rigidbody.velocity = velocidade2;
 	}
 	}
 	
